@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class RandomAnimationEnd : MonoBehaviour {
+
+	public tk2dSpriteAnimator myAnimator;
+
+	void Awake () {
+		myAnimator = gameObject.GetComponent<tk2dSpriteAnimator>();
+		float x = 1f;
+		// Starts the animation at a random point between 0.1 and 1 so copies do not play in step.
+		float f = Random.Range(0.1f, x);
+		myAnimator.PlayFrom(f);
+
+
+	}
+}
