@@ -100,7 +100,7 @@ public class OpenShop : MonoBehaviour
 			// for CloseShop to reactivate them.
 			if(GameObject.Find("OK Button"))
 			{
-				button1 = GameObject.Find("OK Button");
+				button1 = shopPanel.GetComponent<ShopPanelHideButtons>().button1 = GameObject.Find("OK Button");
 
 				if(button1 != null)
 				{
@@ -110,7 +110,7 @@ public class OpenShop : MonoBehaviour
 
 			if(GameObject.Find("RestartButton"))
 			{
-				button2 = GameObject.Find("RestartButton");
+				button2 = shopPanel.GetComponent<ShopPanelHideButtons>().button2 = GameObject.Find("RestartButton");
 				
 				if(button2 != null)
 				{
@@ -120,7 +120,7 @@ public class OpenShop : MonoBehaviour
 
 			if(GameObject.Find("NextLevelButton"))
 			{
-				button3 = GameObject.Find("NextLevelButton");
+				button3 = shopPanel.GetComponent<ShopPanelHideButtons>().button3 = GameObject.Find("NextLevelButton");
 				
 				if(button3 != null)
 				{
