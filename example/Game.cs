@@ -17,7 +17,7 @@ public class Game
 	{
 		this.realTime = realTime;
 		Host.Reset(prefsFile);
-		FB.Requests.Clear();
+		FB.Reset();
 		FB.Requests.Add("gift-1");
 		FB.Requests.Add("gift-2");
 		Scenes.Register();

@@ -11,6 +11,14 @@ public static class FB
 	// The requests waiting for the player, by id; a host puts them here as friends would send them.
 	public static readonly List<string> Requests = new List<string>();
 
+	// For the host: a new start, signed out, with no requests.
+	public static void Reset()
+	{
+		IsLoggedIn = false;
+		UserName = null;
+		Requests.Clear();
+	}
+
 	public static void Login()
 	{
 		IsLoggedIn = true;
