@@ -167,28 +167,40 @@ public class JobTests : IDisposable
 		Assert.False(Get("RemoveAds").activeSelf);
 	}
 
-	[Fact]
-	public void One_power_up_is_chosen_at_a_time()
+	[Theory]
+	[InlineData("UseBomb", "bombSlime", "bombUsed", "bombSelector")]
+	[InlineData("UseRainbow", "rainbowSlime", "rainbowUsed", "rainbowSelector")]
+	[InlineData("UseMulti", "multiSlime", "multiUsed", "multiSelector")]
+	public void A_power_up_is_chosen_and_cancelled(string button, string key, string used, string selector)
 	{
-		PlayerPrefs.SetString("bombSlime", Facebook.Encrypt("2"));
+		PlayerPrefs.SetString(key, Facebook.Encrypt("2"));
+		game.Load("MainMenu");
+		Tap(button);
+		Assert.Equal(1, PlayerPrefs.GetInt(used));
+		Assert.True(Get(selector).activeSelf);
+		Assert.Equal("x1", Child(button, "count"));
+
+		Tap(button);
+		Assert.Equal(0, PlayerPrefs.GetInt(used));
+		Assert.False(Get(selector).activeSelf);
+		Assert.Equal("x2", Child(button, "count"));
+	}
+
+	[Fact]
+	public void Only_one_power_up_is_chosen_and_none_without_stock()
+	{
+		PlayerPrefs.SetString("bombSlime", Facebook.Encrypt("1"));
 		PlayerPrefs.SetString("rainbowSlime", Facebook.Encrypt("1"));
 		game.Load("MainMenu");
 		Tap("UseBomb");
-		Assert.Equal(1, PlayerPrefs.GetInt("bombUsed"));
-		Assert.True(Get("bombSelector").activeSelf);
-		Assert.Equal("x1", Child("UseBomb", "count"));
-
 		Tap("UseRainbow");
 		Assert.Equal(0, PlayerPrefs.GetInt("rainbowUsed"));
 		Assert.False(Get("rainbowSelector").activeSelf);
 
 		Tap("UseBomb");
-		Assert.Equal(0, PlayerPrefs.GetInt("bombUsed"));
-		Assert.False(Get("bombSelector").activeSelf);
-		Assert.Equal("x2", Child("UseBomb", "count"));
-
 		Tap("UseMulti");
 		Assert.Equal(0, PlayerPrefs.GetInt("multiUsed"));
+		Assert.False(Get("multiSelector").activeSelf);
 	}
 
 	[Fact]
