@@ -71,7 +71,7 @@ public class LifeCalculator : MonoBehaviour
 					DateTime.TryParse(PlayerPrefs.GetString("nextLifeAt"), out (nextLive));
 					yield return new WaitForSeconds(0.01f);
 
-					PlayerPrefs.SetInt("playerLives", curLive + 1);
+					PlayerPrefs.SetInt("playerLives", ++curLive);
 					PlayerPrefs.SetString("nextLifeAt", nextLive.AddMinutes(newLifeIn).ToString());
 
 					playerLivesLabel.GetComponent<UILabel>().text = string.Empty + PlayerPrefs.GetInt("playerLives");

@@ -36,6 +36,11 @@ public class OpenShop : MonoBehaviour
 		RefreshGemsLabel();
 	}
 
+	void OnDestroy()
+	{
+		Unibiller.onBillerReady -= onInitialised;
+	}
+
 	public void RefreshGemsLabel()
 	{
 		myGems.text = Unibiller.GetCurrencyBalance("gems").ToString();

@@ -38,16 +38,16 @@ public class SendLevelComplete : MonoBehaviour {
 		}
 		
 		// how many stars did player got ?
-		if (playerScore > gameManager.GetComponent<GameManager>().onestarAward && playerScore <= gameManager.GetComponent<GameManager>().twostarAward)
+		if (playerScore >= gameManager.GetComponent<GameManager>().onestarAward && playerScore < gameManager.GetComponent<GameManager>().twostarAward)
 		{
 			starsValue = 1;
 		
 		}
-		else if (playerScore > gameManager.GetComponent<GameManager>().twostarAward && playerScore <= gameManager.GetComponent<GameManager>().threestarAward)
+		else if (playerScore >= gameManager.GetComponent<GameManager>().twostarAward && playerScore < gameManager.GetComponent<GameManager>().threestarAward)
 		{
 			starsValue = 2;	
 		}				
-			else if (playerScore > gameManager.GetComponent<GameManager>().threestarAward)
+			else if (playerScore >= gameManager.GetComponent<GameManager>().threestarAward)
 		{
 			starsValue = 3;
 			

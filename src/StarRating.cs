@@ -72,7 +72,7 @@ public class StarRating : MonoBehaviour {
 
 	 IEnumerator StarsAnimations () {			
 				yield return new WaitForSeconds(0.4f);				
-				// Score bands are inclusive at the lower threshold, unlike in SendLevelComplete.
+				// Score bands are inclusive at the lower threshold, as in SendLevelComplete.
 				// Below onestarAward, no stars appear.
 				if (gm.score >= gm.onestarAward && gm.score < gm.twostarAward) {
 					

@@ -39,9 +39,6 @@ public class StartNextLevel : MonoBehaviour
 		}
 		
 		
-		// For example, "level7" becomes "level8" before the loader scene reads it.
-		facebookGO.GetComponent<FacebookConnection>().levelName = "level" + (resultInt + 1);
-		
 		gameObject.collider.enabled = false;
 		pressAnimation.PlayQueued ("Button");
 		yield return  new WaitForSeconds (0.3f);	
@@ -49,6 +46,8 @@ public class StartNextLevel : MonoBehaviour
 		// The loader opens only while lives remain. Otherwise the button is re-enabled after 0.3
 		// seconds.
 		if (PlayerPrefs.GetInt("playerLives") > 0){
+			// For example, "level7" becomes "level8" before the loader scene reads it.
+			facebookGO.GetComponent<FacebookConnection>().levelName = "level" + (resultInt + 1);
 			Application.LoadLevel("loader");
 		}
 		yield return new WaitForSeconds(0.3f);

@@ -77,7 +77,7 @@ public class UseBomb : MonoBehaviour
 
 	public void DecryptMultiValue()
 	{
-		temp = myFB.Decrypt(PlayerPrefs.GetString("bombSlime"));
+		temp = myFB ? myFB.Decrypt(PlayerPrefs.GetString("bombSlime")) : string.Empty;
 		int.TryParse(temp, out curentSlimeValue);
 	}
 

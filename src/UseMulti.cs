@@ -78,7 +78,7 @@ public class UseMulti : MonoBehaviour
 
 	public void DecryptMultiValue()
 	{
-		temp = myFB.Decrypt(PlayerPrefs.GetString("multiSlime"));
+		temp = myFB ? myFB.Decrypt(PlayerPrefs.GetString("multiSlime")) : string.Empty;
 		int.TryParse(temp, out curentSlimeValue);
 	}
 

@@ -76,7 +76,7 @@ public class UseRainbow : MonoBehaviour
 
 	public void DecryptMultiValue()
 	{
-		string temp = myFB.Decrypt(PlayerPrefs.GetString("rainbowSlime"));
+		string temp = myFB ? myFB.Decrypt(PlayerPrefs.GetString("rainbowSlime")) : string.Empty;
 		int.TryParse(temp, out curentSlimeValue);
 	}
 

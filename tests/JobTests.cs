@@ -216,6 +216,13 @@ public class JobTests : IDisposable
 		Assert.Equal(4, PlayerPrefs.GetInt("playerLives"));
 		Assert.Equal("4", Text("livesLabel"));
 		Assert.Matches(@"^00:[12]\d$", Text("lifeTimer"));
+
+		// Intervals owed beyond the room left add no life past the maximum.
+		PlayerPrefs.SetInt("playerLives", 4);
+		PlayerPrefs.SetString("nextLifeAt", DateTime.Now.AddSeconds(-70).ToString());
+		game.Load("MainMenu");
+		game.Wait(0.5f);
+		Assert.Equal(5, PlayerPrefs.GetInt("playerLives"));
 	}
 
 	[Fact]
@@ -322,13 +329,13 @@ public class JobTests : IDisposable
 	}
 
 	[Theory]
-	[InlineData(1000, 0)]
-	[InlineData(1001, 1)]
-	[InlineData(2000, 1)]
-	[InlineData(2001, 2)]
-	[InlineData(3000, 2)]
-	[InlineData(3001, 3)]
-	public void Level_completion_counts_stars_above_each_mark(int score, int stars)
+	[InlineData(999, 0)]
+	[InlineData(1000, 1)]
+	[InlineData(1999, 1)]
+	[InlineData(2000, 2)]
+	[InlineData(2999, 2)]
+	[InlineData(3000, 3)]
+	public void Level_completion_counts_stars_from_each_mark(int score, int stars)
 	{
 		game.Load("level2");
 		game.Score(score);
@@ -418,8 +425,13 @@ public class JobTests : IDisposable
 		Finish(500);
 		PlayerPrefs.SetInt("playerLives", 0);
 		Tap("NextLevelButton", 1f);
+		Tap("NextLevelButton", 1f);
 		Assert.Equal("level8", Application.loadedLevelName);
 		Assert.True(Get("NextLevelButton").collider.enabled);
+		// Taps without lives skip no level.
+		PlayerPrefs.SetInt("playerLives", 1);
+		Tap("NextLevelButton", 1f);
+		Assert.Equal("level9", Application.loadedLevelName);
 	}
 
 	[Fact]
