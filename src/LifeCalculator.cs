@@ -36,7 +36,7 @@ public class LifeCalculator : MonoBehaviour
 	{
 		// The interval is stored as whole minutes, so 7.9 becomes 7, while this class adds the
 		// full newLifeIn value.
-		PlayerPrefs.SetInt("newLifeInMinutes", ((int)(newLifeIn)));
+		PlayerPrefs.SetInt("newLifeInMinutes", (int)newLifeIn);
 
 		SetLives();
 
@@ -45,9 +45,9 @@ public class LifeCalculator : MonoBehaviour
 	
 	IEnumerator SetLivesTimer()
 	{
-		DateTime.TryParse(PlayerPrefs.GetString("fullLifeAt"), out (fullLifeAt));
+		DateTime.TryParse(PlayerPrefs.GetString("fullLifeAt"), out fullLifeAt);
 
-		while(DateTime.Now < (fullLifeAt))
+		while(DateTime.Now < fullLifeAt)
 		{
 			yield return new WaitForSeconds(0.2f);
 
@@ -55,20 +55,20 @@ public class LifeCalculator : MonoBehaviour
 	
 			if(currentLifes < maxLivesWhenToStartTimer)
 			{
-				DateTime.TryParse(PlayerPrefs.GetString("nextLifeAt"), out (nextLifeAt));
-				DateTime.TryParse(PlayerPrefs.GetString("fullLifeAt"), out (fullLifeAt));
+				DateTime.TryParse(PlayerPrefs.GetString("nextLifeAt"), out nextLifeAt);
+				DateTime.TryParse(PlayerPrefs.GetString("fullLifeAt"), out fullLifeAt);
 
 				int curLive = PlayerPrefs.GetInt("playerLives");
 				
 				// Lives owed while the app was closed are added one per passed interval. With a
 				// 10-minute interval and nextLifeAt 25 minutes ago, three lives are added and
 				// nextLifeAt moves 30 minutes later.
-				while((DateTime.Now > (nextLifeAt)) && curLive < maxLivesWhenToStartTimer)
+				while((DateTime.Now > nextLifeAt) && curLive < maxLivesWhenToStartTimer)
 				{
 					curLive = PlayerPrefs.GetInt("playerLives");
 
 					DateTime nextLive;
-					DateTime.TryParse(PlayerPrefs.GetString("nextLifeAt"), out (nextLive));
+					DateTime.TryParse(PlayerPrefs.GetString("nextLifeAt"), out nextLive);
 					yield return new WaitForSeconds(0.01f);
 
 					PlayerPrefs.SetInt("playerLives", ++curLive);
@@ -76,14 +76,14 @@ public class LifeCalculator : MonoBehaviour
 
 					playerLivesLabel.GetComponent<UILabel>().text = string.Empty + PlayerPrefs.GetInt("playerLives");
 
-					DateTime.TryParse(PlayerPrefs.GetString("nextLifeAt"), out (nextLifeAt));
+					DateTime.TryParse(PlayerPrefs.GetString("nextLifeAt"), out nextLifeAt);
 				}
 				
 				currentLifes = PlayerPrefs.GetInt("playerLives");
 	
 				timeLeftForNextLife.GetComponent<UILabel>().text = string.Empty;
 
-				while(DateTime.Now < (nextLifeAt) && currentLifes < maxLivesWhenToStartTimer)
+				while(DateTime.Now < nextLifeAt && currentLifes < maxLivesWhenToStartTimer)
 				{
 					currentLifes = PlayerPrefs.GetInt("playerLives");
 
@@ -104,7 +104,7 @@ public class LifeCalculator : MonoBehaviour
 						
 						yield return new WaitForSeconds(1);
 
-						if(DateTime.Now >= (nextLifeAt))
+						if(DateTime.Now >= nextLifeAt)
 						{
 							PlayerPrefs.SetInt("playerLives", currentLifes + 1);
 
@@ -129,7 +129,7 @@ public class LifeCalculator : MonoBehaviour
 
 		// Once fullLifeAt has passed, lives are set straight to the maximum, whatever intervals
 		// are left.
-		if(DateTime.Now >= (fullLifeAt))
+		if(DateTime.Now >= fullLifeAt)
 		{
 			if(PlayerPrefs.GetInt("playerLives") >= maxLivesWhenToStartTimer)
 			{
