@@ -6,10 +6,8 @@ public class RandomAnimationEnd : MonoBehaviour {
 
 	void Awake () {
 		myAnimator = gameObject.GetComponent<tk2dSpriteAnimator>();
-		float x = 1f;
 		// Starts the animation at a random point between 0.1 and 1 so copies do not play in step.
-		float f = Random.Range(0.1f, x);
-		myAnimator.PlayFrom(f);
+		myAnimator.PlayFrom(Random.Range(0.1f, 1f));
 
 
 	}
