@@ -25,8 +25,8 @@ public class ScoreProgressBar : MonoBehaviour {
 		
 		// Star markers sit at their share of the three-star score. For example, 1000 out of 3000
 		// places the first star at a third of maxPosition.
-		float onestarPos = (float)onestarscore / (float)threestarscore;
-		float twostarPos = (float)twostarscore / (float)threestarscore;
+		float onestarPos = (float)onestarscore / threestarscore;
+		float twostarPos = (float)twostarscore / threestarscore;
 		
 		// place the stars
 		oneStar.transform.localPosition = new Vector3(maxPosition * onestarPos, -0.3f, 0);
@@ -41,7 +41,7 @@ public class ScoreProgressBar : MonoBehaviour {
 		// A score of zero or less leaves the bar unchanged. Scores above the three-star mark give
 		// a value above 1.
 		if (gm.score > 0) {
-		scoreProgBar.value = (float)gm.score / (float)threestarscore;
+		scoreProgBar.value = (float)gm.score / threestarscore;
 	}
 	}
 	
