@@ -77,40 +77,40 @@ public class StarRating : MonoBehaviour {
 				if (gm.score >= gm.onestarAward && gm.score < gm.twostarAward) {
 					
 					oneStar.SetActive(true);
-					Instantiate(specialFXSpawn, oneStar.transform.position-new Vector3(0,0,0), Quaternion.Euler(0,180,0));
+					Instantiate(specialFXSpawn, oneStar.transform.position, Quaternion.Euler(0,180,0));
 						
 				}
 				else if (gm.score >= gm.twostarAward && gm.score < gm.threestarAward) {
 					
 					oneStar.SetActive(true);
-					Instantiate(specialFXSpawn, oneStar.transform.position-new Vector3(0,0,0), Quaternion.Euler(0,180,0));
+					Instantiate(specialFXSpawn, oneStar.transform.position, Quaternion.Euler(0,180,0));
 					
 					yield return new WaitForSeconds (0.4f);
 					
 					twoStar.SetActive(true);
-					Instantiate(specialFXSpawn, twoStar.transform.position-new Vector3(0,0,0), Quaternion.Euler(0,180,0));
+					Instantiate(specialFXSpawn, twoStar.transform.position, Quaternion.Euler(0,180,0));
 					
 				}
 				else if (gm.score >= gm.threestarAward) {
 					
 					oneStar.SetActive(true);
-					Instantiate(specialFXSpawn, oneStar.transform.position-new Vector3(0,0,0), Quaternion.Euler(0,180,0));
+					Instantiate(specialFXSpawn, oneStar.transform.position, Quaternion.Euler(0,180,0));
 					
 					yield return new WaitForSeconds (0.4f);
 					
 					twoStar.SetActive(true);
-					Instantiate(specialFXSpawn, twoStar.transform.position-new Vector3(0,0,0), Quaternion.Euler(0,180,0));
+					Instantiate(specialFXSpawn, twoStar.transform.position, Quaternion.Euler(0,180,0));
 					yield return new WaitForSeconds(0.4f);
 					
 					// The bonus star art is shown only on the first three-star finish of this
 					// scene.
 					if (PlayerPrefs.GetInt(Application.loadedLevelName) == 0){
 						threeStarAward.SetActive(true);
-						Instantiate(specialFXSpawn, threeStar.transform.position-new Vector3(0,0,0), Quaternion.Euler(0,180,0));
+						Instantiate(specialFXSpawn, threeStar.transform.position, Quaternion.Euler(0,180,0));
 					}
 					else{
 						threeStar.SetActive(true);
-						Instantiate(specialFXSpawn, threeStar.transform.position-new Vector3(0,0,0), Quaternion.Euler(0,180,0));
+						Instantiate(specialFXSpawn, threeStar.transform.position, Quaternion.Euler(0,180,0));
 					}
 					if (PlayerPrefs.GetInt(Application.loadedLevelName) == 0){
 						yield return new WaitForSeconds(0.4f);
