@@ -8,16 +8,16 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/JOBS.md, through the example's scenes, then the rules the jobs rest on.
+/// One test for each part of the game, through the example's scenes, then the rules each rests on.
 /// Time is stepped by the tests; PlayerPrefs stay in memory.
 /// </summary>
-public class JobTests : IDisposable
+public class GameTests : IDisposable
 {
 	readonly StringWriter output = new StringWriter();
 	readonly TextWriter console = Console.Out;
 	readonly Game game;
 
-	public JobTests()
+	public GameTests()
 	{
 		Console.SetOut(output);
 		game = new Game(null, false);
