@@ -27,7 +27,7 @@ public class SendLevelComplete : MonoBehaviour {
 	/// </summary>
 	public void CompleteTheLevel(){
 		// check the final score
-		playerScore = (int) gameManager.GetComponent<GameManager>().score;
+		playerScore = gameManager.GetComponent<GameManager>().score;
 		
 		// A non-numeric input leaves starsValue at 0. The score checks below override it whenever
 		// they match.
